@@ -22,7 +22,7 @@ namespace Fensanix.Sbo.Logex.Zalrovio.Tests
         {
             object[][] items =
             {
-                new object[] { "Z-A", "Part A", "Y", "Y", "Y", "BOX", "N", "OK" },
+                new object[] { "Z-A", "Part A", "Y", "N", "Y", "BOX", "N", "OK" },
                 new object[] { "Z-B", "Part B", "N", "N", "N", null, "Y", "OK" },
                 new object[] { "Z-C", "Part C", "N", "N", "N", null, "N", "QC" },
             };
@@ -61,10 +61,10 @@ namespace Fensanix.Sbo.Logex.Zalrovio.Tests
             Assert.Equal(
                 new[]
                 {
-                    $"0|Z-A|202|0|Part A|5|01|OUT1|{luids[0]}|OK|B1|B2|2027-01-31|BOX|7|1|7",
+                    $"0|Z-A|202|0|Part A|5|01|OUT1|{luids[0]}|OK|B1||2027-01-31|BOX|7|1|7",
                     "1|Z-C|202|2|Part C|3|01|LU1||QC|||||7|1|7",
                     $"2|Z-B|202|1|Part B|2|01|OUT1|{luids[1]}|OK|||||7|1|7",
-                    $"3|Z-A|202|0|Part A|1|01|OUT1|{luids[1]}|OK|B1|B2|2027-01-31|BOX|7|1|7",
+                    $"3|Z-A|202|0|Part A|1|01|OUT1|{luids[1]}|OK|B1||2027-01-31|BOX|7|1|7",
                 },
                 Db.Rows(
                     """
@@ -76,9 +76,9 @@ namespace Fensanix.Sbo.Logex.Zalrovio.Tests
                     docEntry));
             Assert.Equal(
                 new[] { $"PALLET|1|OUT1|{luids[0]}", $"PALLET|1|OUT1|{luids[1]}", $"Z-A|1|OUT1|{luids[1]}", $"Z-A|5|OUT1|{luids[0]}", $"Z-B|2|OUT1|{luids[1]}", "Z-C|3|LU1|" },
-                Db.Rows("""SELECT format('%s|%s|%s|%s', "ItemCode", "Quantity"::float8, "StorLocCode", "LogUnitIdentKey") AS "Row" FROM "PMX_INVT" WHERE "StorLocCode" IN ('OUT1', 'LU1')"""));
+                Db.Rows("""SELECT format('%s|%s|%s|%s', "ItemCode", "Quantity"::float8, "StorLocCode", "LogUnitIdentKey") AS "Row" FROM "PMX_INVT" WHERE "StorLocCode" = ANY($1)""", new[] { "OUT1", "LU1" }));
             Assert.Equal(
-                new[] { "Z-A|B1|B2|2027-01-31|BOX|10|COLOR|red" },
+                new[] { "Z-A|B1||2027-01-31|BOX|10|COLOR|red" },
                 Db.Rows(
                     """
                     SELECT format('%s|%s|%s|%s|%s|%s|%s|%s', "ItemCode", "BatchNumber", "InternalBatchNumber", "BestBeforeDate", "PackagingTypeCode",

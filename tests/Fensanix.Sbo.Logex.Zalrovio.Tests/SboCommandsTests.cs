@@ -63,7 +63,7 @@ namespace Fensanix.Sbo.Logex.Zalrovio.Tests
             })
             {
                 int docEntry = Db.Run("""INSERT INTO "OIGN" ("U_PMX_PRDR") VALUES ($1) RETURNING "DocEntry" """, line[0]).GetTypedValue<int>("DocEntry");
-                Db.Run("""INSERT INTO "IGN1" ("DocEntry", "LineNum", "ItemCode", "BaseType", "BaseEntry", "Quantity") VALUES ($1, 0, $2, $3, $4, $5)""", docEntry, line[1], line[2], 9401, line[3]);
+                Db.Run("""INSERT INTO "IGN1" ("DocEntry", "LineNum", "ItemCode", "BaseType", "BaseEntry", "Quantity") VALUES ($1, $2, $3, $4, $5, $6)""", docEntry, 0, line[1], line[2], 9401, line[3]);
             }
 
             Assert.Equal(new[] { 6.0 }, Db.Column<double>(RunQuery(SboCommands.GetQueryGetProducedQuantityForDisassembly(9401, 3, "O'RING", s_dbTool)), "Quantity"));
@@ -79,12 +79,12 @@ namespace Fensanix.Sbo.Logex.Zalrovio.Tests
             Db.Run("""INSERT INTO "OWOR" ("DocEntry", "ItemCode", "Type", "PlannedQty", "U_PMX_NRPB") VALUES ($1, $2, $3, $4, $5)""", 9501, "Z-P", "S", 1000, 2);
             foreach (object[] row in new[]
             {
-                new object[] { 0, "W-ITEM", 100, 50, "W", 10 },
-                new object[] { 1, "Q-ITEM", 200, 0, "Q", 5 },
-                new object[] { 2, "N-ITEM", 100, 0, "N", 0 },
+                new object[] { 9501, 0, "W-ITEM", 100, 50, "W", 10 },
+                new object[] { 9501, 1, "Q-ITEM", 200, 0, "Q", 5 },
+                new object[] { 9501, 2, "N-ITEM", 100, 0, "N", 0 },
             })
             {
-                Db.Run("""INSERT INTO "WOR1" ("DocEntry", "LineNum", "ItemCode", "PlannedQty", "IssuedQty", "U_PMX_OWORSTARTCOND", "U_PMX_QTYTOLPCT") VALUES ($7, $1, $2, $3, $4, $5, $6)""", row[0], row[1], row[2], row[3], row[4], row[5], 9501);
+                Db.Run("""INSERT INTO "WOR1" ("DocEntry", "LineNum", "ItemCode", "PlannedQty", "IssuedQty", "U_PMX_OWORSTARTCOND", "U_PMX_QTYTOLPCT") VALUES ($1, $2, $3, $4, $5, $6, $7)""", row);
             }
 
             Db.Run("""INSERT INTO "PMX_POBA" VALUES ($1, $2, $3), ($1, $4, $5)""", 9501, 1, 250, 2, 750);
