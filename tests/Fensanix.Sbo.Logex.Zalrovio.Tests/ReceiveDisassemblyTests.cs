@@ -76,7 +76,7 @@ namespace Fensanix.Sbo.Logex.Zalrovio.Tests
                     docEntry));
             Assert.Equal(
                 new[] { $"PALLET|1|OUT1|{luids[0]}", $"PALLET|1|OUT1|{luids[1]}", $"Z-A|1|OUT1|{luids[1]}", $"Z-A|5|OUT1|{luids[0]}", $"Z-B|2|OUT1|{luids[1]}", "Z-C|3|LU1|" },
-                Db.Rows("""SELECT format('%s|%s|%s|%s', "ItemCode", "Quantity"::float8, "StorLocCode", "LogUnitIdentKey") AS "Row" FROM "PMX_INVT" WHERE "StorLocCode" = ANY($1)""", new[] { "OUT1", "LU1" }));
+                Db.Rows("""SELECT format('%s|%s|%s|%s', "ItemCode", "Quantity"::float8, "StorLocCode", "LogUnitIdentKey") AS "Row" FROM "PMX_INVT" WHERE "StorLocCode" = ANY($1)""", (object)new[] { "OUT1", "LU1" }));
             Assert.Equal(
                 new[] { "Z-A|B1||2027-01-31|BOX|10|COLOR|red" },
                 Db.Rows(
