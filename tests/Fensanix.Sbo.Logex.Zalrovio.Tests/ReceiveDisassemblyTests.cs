@@ -15,7 +15,7 @@ namespace Fensanix.Sbo.Logex.Zalrovio.Tests
     public class ReceiveDisassemblyTests
     {
         /// <summary>
-        /// Two units on order lines 0, 1 and 2: items with and without batch, a lined-up line, serials and carriers.
+        /// Three units on order lines 0, 1 and 2: items with and without batch, a lined-up line, serials (not twice), carriers and a unit without LUID.
         /// </summary>
         [Fact]
         public void ReceivesEachItemOnItsOwnOrderLine()
@@ -51,9 +51,11 @@ namespace Fensanix.Sbo.Logex.Zalrovio.Tests
             ProductionReceiptLogisticUnitInfo second = new ProductionReceiptLogisticUnitInfo { SetLUID = true, LogisticCarrierCode = "PALLET" };
             second.ItemsOnLogisticUnit.Add(new ProductionReceiptItemInfo { ProductionOrderLineNum = 1, Quantity = 2, BatchInfo = new BatchInfo(), ListOfSerialNumbers = new Collection<string> { "SN1", "SN2" } });
             second.ItemsOnLogisticUnit.Add(new ProductionReceiptItemInfo { ProductionOrderLineNum = 0, Quantity = 1, BatchInfo = batch, ListOfPackagingTypes = boxes });
+            ProductionReceiptLogisticUnitInfo loose = new ProductionReceiptLogisticUnitInfo { SetLUID = false, LUID = 5 };
+            loose.ItemsOnLogisticUnit.Add(new ProductionReceiptItemInfo { ProductionOrderLineNum = 1, Quantity = 4, BatchInfo = new BatchInfo() });
 
             Collection<int> luids = new PmxZalrovioProductionOrderProvider(Db.Connection).ReceiveDisassemblyZalrovio(
-                9101, new Collection<ProductionReceiptLogisticUnitInfo> { first, second }, "OUT1", null, null);
+                9101, new Collection<ProductionReceiptLogisticUnitInfo> { first, second, loose }, "OUT1", null, null);
 
             Assert.Equal(2, luids.Count);
             Assert.Equal(luids, Db.Column<int>(Db.Run("""SELECT "InternalKey" FROM "PMX_LUID" WHERE "InternalKey" = ANY($1) ORDER BY 1""", luids.ToArray()), "InternalKey"));
@@ -65,6 +67,7 @@ namespace Fensanix.Sbo.Logex.Zalrovio.Tests
                     "1|Z-C|202|2|Part C|3|01|LU1||QC|||||7|1|7",
                     $"2|Z-B|202|1|Part B|2|01|OUT1|{luids[1]}|OK|||||7|1|7",
                     $"3|Z-A|202|0|Part A|1|01|OUT1|{luids[1]}|OK|B1||2027-01-31|BOX|7|1|7",
+                    "4|Z-B|202|1|Part B|4|01|OUT1||OK|||||7|1|7",
                 },
                 Db.Rows(
                     """
@@ -75,7 +78,7 @@ namespace Fensanix.Sbo.Logex.Zalrovio.Tests
                     """,
                     docEntry));
             Assert.Equal(
-                new[] { $"PALLET|1|OUT1|{luids[0]}", $"PALLET|1|OUT1|{luids[1]}", $"Z-A|1|OUT1|{luids[1]}", $"Z-A|5|OUT1|{luids[0]}", $"Z-B|2|OUT1|{luids[1]}", "Z-C|3|LU1|" },
+                new[] { $"PALLET|1|OUT1|{luids[0]}", $"PALLET|1|OUT1|{luids[1]}", $"Z-A|1|OUT1|{luids[1]}", $"Z-A|5|OUT1|{luids[0]}", $"Z-B|2|OUT1|{luids[1]}", "Z-B|4|OUT1|", "Z-C|3|LU1|" },
                 Db.Rows("""SELECT format('%s|%s|%s|%s', "ItemCode", "Quantity"::float8, "StorLocCode", "LogUnitIdentKey") AS "Row" FROM "PMX_INVT" WHERE "StorLocCode" = ANY($1)""", (object)new[] { "OUT1", "LU1" }));
             Assert.Equal(
                 new[] { "Z-A|B1||2027-01-31|BOX|10|COLOR|red" },
@@ -95,6 +98,9 @@ namespace Fensanix.Sbo.Logex.Zalrovio.Tests
                     """,
                     "Z-P",
                     docEntry));
+            second.ItemsOnLogisticUnit.RemoveAt(1);
+            Assert.Throws<FensanixException>(() => new PmxZalrovioProductionOrderProvider(Db.Connection).ReceiveDisassemblyZalrovio(
+                9101, new Collection<ProductionReceiptLogisticUnitInfo> { second }, "OUT1", null, null));
             Assert.Equal(new[] { "B1||" }, Db.Rows("""SELECT format('%s|%s|%s', "U_PMX_BATC", "U_PMX_BAT2", "U_PMX_BBDT") AS "Row" FROM "OWOR" WHERE "DocEntry" = $1""", 9101));
         }
 
